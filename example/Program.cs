@@ -122,7 +122,6 @@ public static class Program
     {
         var words = line.Trim().Split(' ', 2);
         var argument = words.Length > 1 ? words[1].Trim() : "";
-        var target = Find(argument);
         switch (words[0])
         {
             case "click":
@@ -156,6 +155,7 @@ public static class Program
                 Input.held.Clear();
                 return;
             case "hit":
+                var target = Find(argument);
                 if (target == null || !target.activeInHierarchy)
                 {
                     Console.WriteLine("no active object " + argument);
