@@ -41,7 +41,7 @@ public class ButtonsCode : MonoBehaviour
         Ads = true;
         Pannels.GetComponent<RCC_UIDashboardDisplay>().enabled = false;
         ControlButtons.SetActive(false);
-        count = 0;
+        count = PlayerPrefs.GetInt("Sound");
         Check_Sound = true;
         // The static flags are reset on each load, so Update reapplies the menu and level panels
         // from PlayerPrefs.
@@ -113,8 +113,8 @@ public class ButtonsCode : MonoBehaviour
     //Sound On/OFF button
     public void Sound_ON_OFF()
     {
-        // count starts at 0 on every Start, so the first press after a load always mutes, whatever
-        // "Sound" holds.
+        // count starts from the stored "Sound" on every Start, so the first press after a load
+        // turns off sound that is on and on sound that is off.
         if (count == 0)
         {
             PlayerPrefs.SetInt("Sound", 1);

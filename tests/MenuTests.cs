@@ -46,14 +46,14 @@ public class MenuTests : Game
     }
 
     [Fact]
-    public void StoredSoundIsAppliedAfterALoadAndTheFirstPressStillMutes()
+    public void StoredSoundIsAppliedAfterALoadAndTheFirstPressTurnsItOn()
     {
         PlayerPrefs.SetInt("Sound", 1);
         Launch();
         Assert.True(AudioListener.pause);
         Run("click Sound_ON_OFF");
-        Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
-        Assert.True(AudioListener.pause);
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+        Assert.False(AudioListener.pause);
     }
 
     [Fact]
