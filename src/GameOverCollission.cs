@@ -20,13 +20,13 @@ public class GameOverCollission : MonoBehaviour
 			RCC_Camera.SetActive (false);
 			EndCamera.SetActive (true);
 			Control_Pannel.SetActive (false);
-			// Invoke looks T1 up by name, so renaming T1 silently stops the game-over screen
-			// appearing five seconds later.
-			Invoke ("T1", 5.0f);
+			// Invoke looks ShowGameOver up by name, so renaming it silently stops the game-over
+			// screen appearing five seconds later.
+			Invoke ("ShowGameOver", 5.0f);
 			
 		}
 	}
-	void T1()
+	void ShowGameOver()
 	{
 		GameOver.SetActive (true);
 	}

@@ -54,7 +54,7 @@ public class GameTime : MonoBehaviour
             RCC_Camera.SetActive(false);
             EndCamera.SetActive(true);
             Control_Pannel.SetActive(false);
-            Invoke("T1", 5);
+            Invoke("ShowGameOver", 5);
             CheckSound = false;
         }
     }
@@ -67,7 +67,7 @@ public class GameTime : MonoBehaviour
 
         return mins.ToString("D2") + ":" + sec.ToString("D2");
     }
-    void T1()
+    void ShowGameOver()
     {
         GameOver.SetActive(true);
     }

@@ -27,11 +27,12 @@ public class LevelComplete : MonoBehaviour
 			EndCamera.SetActive (true);
 			Control_Pannel.SetActive (false);
 			PlayerPrefs_Sound.GetComponent <AudioListener>().enabled = true;
-			// T1 is looked up by name, so renaming it silently breaks the delayed screen.
-			Invoke ("T1",5.0f);
+			// ShowLevelComplete is looked up by name, so renaming it silently breaks the delayed
+			// screen.
+			Invoke ("ShowLevelComplete",5.0f);
 		}
 	}
-	void T1()
+	void ShowLevelComplete()
 	{
 		Level_Complete.SetActive (true);
 	}

@@ -31,8 +31,8 @@ public class LevelsLockCode : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Keys are read only until T1 clears the flag about a second after start. Locks are only
-        // ever hidden, so later unlocks show after this component starts again.
+        // Keys are read only until StopCheckingLocks clears the flag about a second after start.
+        // Locks are only ever hidden, so later unlocks show after this component starts again.
         if (checkLevels)
         {
             if (PlayerPrefs.GetInt("Lock2") == 1)
@@ -93,9 +93,9 @@ public class LevelsLockCode : MonoBehaviour
             }
         }
         // Queued every frame; the first call to run ends the checks.
-        Invoke("T1", 1);
+        Invoke("StopCheckingLocks", 1);
     }
-    void T1()
+    void StopCheckingLocks()
     {
         checkLevels = false;
     }

@@ -16,10 +16,10 @@ public class LoadingAssets : MonoBehaviour
         PlayerPrefs.SetInt("Main", 1);
         PlayerPrefs.SetInt("Restart1", 0);
         PlayerPrefs.SetInt("Check_Sound", 1);
-        Invoke("T1", 0.1f);
+        Invoke("LoadGameScene", 0.1f);
     }
 
-    void T1()
+    void LoadGameScene()
     {
         SceneManager.LoadScene("Scene 1");
     }

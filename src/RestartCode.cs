@@ -43,8 +43,8 @@ public class RestartCode : MonoBehaviour {
 	public GameObject Lev15;
 
 	/// <summary>
-	/// True from Start until T11 runs. While it is true, Update reapplies the level setup every
-	/// frame.
+	/// True from Start until StopCheckingLevel runs. While it is true, Update reapplies the level
+	/// setup every frame.
 	/// </summary>
 	private bool Check_Level;
 	/// <summary>
@@ -434,9 +434,9 @@ public class RestartCode : MonoBehaviour {
 			// This runs on every frame while Check_Level is true, so one pending call is queued
 			// per frame. At 60 fps that is about 120 calls. The first fires about two seconds
 			// after the first Update and ends the window. The rest only set the flag to false
-			// again. The method is found by name at run time, so renaming T11 without changing
-			// this string means the flag is never cleared.
-			Invoke ("T11", 2f);
+			// again. The method is found by name at run time, so renaming StopCheckingLevel without
+			// changing this string means the flag is never cleared.
+			Invoke ("StopCheckingLevel", 2f);
 		}
 	}
 
@@ -444,7 +444,7 @@ public class RestartCode : MonoBehaviour {
 	/// This is the only place Check_Level becomes false. After it runs, Update does nothing for the
 	/// rest of the scene.
 	/// </summary>
-	void T11 () {
+	void StopCheckingLevel () {
 		Check_Level = false;
 	}
 
